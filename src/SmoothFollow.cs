@@ -1,0 +1,51 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+[AddComponentMenu("Camera-Control/Smooth Follow")]
+public partial class SmoothFollow : MonoBehaviour
+{
+    public Transform target;
+    public float distance;
+    public float height;
+    public float heightDamping;
+    public float rotationDamping;
+    public SmoothFollow()
+    {
+        this.distance = 10f;
+        this.height = 5f;
+        this.heightDamping = 2f;
+        this.rotationDamping = 3f;
+    }
+
+    public virtual void start()
+    {
+    }
+
+    public virtual void LateUpdate()
+    {
+        // Without a target the camera stays where it is.
+        if (!((UnityEngine.Object)this.target))
+            return;
+        float f = this.target.eulerAngles.y;
+        float f2 = this.target.position.y + this.height;
+        float f3 = this.transform.eulerAngles.y;
+        float f4 = this.transform.position.y;
+        // Only yaw and height are damped. t is damping times deltaTime, so 3 × 0.02 closes 6% of
+        // the yaw gap per frame.
+        f3 = UnityEngine.Mathf.LerpAngle(f3, f, this.rotationDamping * UnityEngine.Time.deltaTime);
+        f4 = UnityEngine.Mathf.Lerp(f4, f2, this.heightDamping * UnityEngine.Time.deltaTime);
+        UnityEngine.Quaternion q = UnityEngine.Quaternion.Euler(0, f3, 0);
+        // Sits distance units behind the target along the damped yaw, then takes the damped height
+        // instead of the target's y.
+        this.transform.position = this.target.position;
+        this.transform.position = this.transform.position - q * UnityEngine.Vector3.forward * this.distance;
+        float f5 = f4;
+        var v = this.transform.position;
+        float f7;
+        v.y = f7 = f5;
+        this.transform.position = v;
+        // Aiming comes last, so it uses the final position.
+        this.transform.LookAt(this.target);
+    }
+}
