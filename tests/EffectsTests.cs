@@ -35,14 +35,14 @@ public class EffectsTests : SceneTest
 
     [Theory]
     [InlineData(0.01f)]
-    [InlineData(0.02f)]
+    [InlineData(1f / 60)]
     [InlineData(0.05f)]
     public void WheelTurnsTwentyDegreesEachPhysicsStep(float deltaTime)
     {
         var wheel = Make("Wheel").AddComponent<EnemyCar_WheelRotation>();
-        RunTo(1, deltaTime);
-        Assert.Equal(1000, wheel.rot.x);
-        Assert.Equal(280, wheel.transform.localEulerAngles.x, 2);
+        RunTo(13, deltaTime);
+        Assert.Equal(13000, wheel.rot.x);
+        Assert.Equal(40, wheel.transform.localEulerAngles.x, 2);
     }
 
     [Fact]

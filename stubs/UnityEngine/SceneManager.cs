@@ -11,28 +11,31 @@ namespace UnityEngine.SceneManagement
         internal static readonly List<(MonoBehaviour target, string method, float due, float rate)> invokes = new();
         internal static readonly List<(Object obj, float due)> destroys = new();
         const float FixedStep = 0.02f;
-        static float fixedTime;
+        // Kept in double, so that the float rounding of each frame's deltaTime does not pile up
+        // and drop or add physics steps over a long run.
+        static double clock, fixedTime;
 
         public static void Clear()
         {
             objects.Clear();
             invokes.Clear();
             destroys.Clear();
-            Time.time = Time.deltaTime = fixedTime = 0;
+            Time.time = Time.deltaTime = 0;
+            clock = fixedTime = 0;
         }
 
         public static void Step(float deltaTime)
         {
             var frame = objects.ToArray();
-            Time.time += deltaTime;
+            Time.time = (float)(clock += deltaTime);
             foreach (var component in Live(frame, false))
             {
                 component.started = true;
                 Send(component, "Start");
             }
             Time.deltaTime = FixedStep;
-            // The margin keeps float rounding of the clock from dropping a physics step.
-            for (; fixedTime + FixedStep <= Time.time + 1e-4f; fixedTime += FixedStep)
+            // The margin keeps the rounding of a float deltaTime from dropping a physics step.
+            for (; fixedTime + FixedStep <= clock + 1e-4; fixedTime += FixedStep)
                 Broadcast(frame, "FixedUpdate");
             Time.deltaTime = deltaTime;
             Broadcast(frame, "Update");
