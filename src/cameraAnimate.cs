@@ -15,7 +15,7 @@ public class cameraAnimate : MonoBehaviour
 		transform.GetComponent<Animation>()["camera4"].speed = 0.25f;
 		transform.GetComponent<Animation>()["camera9"].speed = 0.75f;
         // PlayMode.StopAll halts any running clip so only one shot drives the camera at a time.
-        GetComponent<Animation>().Play("camera2", PlayMode.StopAll);
+        GetComponent<Animation>().Play("camera1", PlayMode.StopAll);
 		// Invoke delays count in seconds of scaled time, so the fade comes on 4 seconds into the
 		// opening shot, before the 5-second call.
 		Invoke("turnShaderOn",4);

@@ -52,27 +52,25 @@ public class CameraTests : SceneTest
     }
 
     [Fact]
-    public void IntroPlaysCamera2FadesAtFourAndStopsCamera1AtFive()
+    public void IntroPlaysCamera1FadesAtFourAndStopsItAtFive()
     {
         var (fader, animation, _) = Intro();
         SceneManager.Step(0.1f);
         var clips = new[] { "camera1", "camera2", "camera3", "camera4", "camera5", "camera9" };
         Assert.Equal(new[] { 0.35f, 0.35f, 0.35f, 0.25f, 1, 0.75f }, clips.Select(c => animation[c].speed));
-        Assert.True(animation["camera2"].enabled);
+        Assert.Equal(new[] { 1 }, Enumerable.Range(1, 9).Where(i => animation["camera" + i].enabled));
         RunTo(3.9f);
         Assert.False(fader.active);
 
-        animation["camera1"].enabled = true;
         var output = new StringWriter();
         System.Console.SetOut(output);
         RunTo(4.2f);
         Assert.True(fader.active);
         Assert.True(animation["camera1"].enabled);
+        Assert.Equal(4.2f * 0.35f, animation["camera1"].time, 2);
         RunTo(5.2f);
         Assert.Equal("inside", output.ToString().Trim());
-        Assert.False(animation["camera1"].enabled);
-        Assert.True(animation["camera2"].enabled);
-        Assert.Equal(5.2f * 0.35f, animation["camera2"].time, 2);
+        Assert.Empty(Enumerable.Range(1, 9).Where(i => animation["camera" + i].enabled));
     }
 
     [Theory]
