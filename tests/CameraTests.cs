@@ -51,6 +51,8 @@ public class CameraTests : SceneTest
         return (fader, animation, intro);
     }
 
+    static int[] Playing(Animation animation) => Enumerable.Range(1, 9).Where(i => animation["camera" + i].enabled).ToArray();
+
     [Fact]
     public void IntroPlaysCamera1FadesAtFourAndStopsItAtFive()
     {
@@ -58,7 +60,7 @@ public class CameraTests : SceneTest
         SceneManager.Step(0.1f);
         var clips = new[] { "camera1", "camera2", "camera3", "camera4", "camera5", "camera9" };
         Assert.Equal(new[] { 0.35f, 0.35f, 0.35f, 0.25f, 1, 0.75f }, clips.Select(c => animation[c].speed));
-        Assert.Equal(new[] { 1 }, Enumerable.Range(1, 9).Where(i => animation["camera" + i].enabled));
+        Assert.Equal(new[] { 1 }, Playing(animation));
         RunTo(3.9f);
         Assert.False(fader.active);
 
@@ -70,7 +72,7 @@ public class CameraTests : SceneTest
         Assert.Equal(4.2f * 0.35f, animation["camera1"].time, 2);
         RunTo(5.2f);
         Assert.Equal("inside", output.ToString().Trim());
-        Assert.Empty(Enumerable.Range(1, 9).Where(i => animation["camera" + i].enabled));
+        Assert.Empty(Playing(animation));
     }
 
     [Theory]
@@ -90,7 +92,7 @@ public class CameraTests : SceneTest
         typeof(cameraAnimate).GetMethod("playCamera" + shot).Invoke(intro, null);
         RunTo(5.5f + delay - 0.2f);
         Assert.False(fader.active);
-        Assert.Equal(new[] { shot }, Enumerable.Range(1, 9).Where(i => animation["camera" + i].enabled));
+        Assert.Equal(new[] { shot }, Playing(animation));
         RunTo(5.5f + delay + 0.2f);
         Assert.True(fader.active);
     }
