@@ -14,11 +14,9 @@ public partial class HeliMissleShooting1 : MonoBehaviour
 
     public virtual void Update()
     {
-        bool f;
-        f = true;
         // heliMove is a one-shot flag from HeliMovement. Clearing it here gives one rocket and one
         // target per pass, both 1 s later.
-        if (HeliMovement.heliMove == f)
+        if (HeliMovement.heliMove)
         {
             HeliMovement.heliMove = false;
             Invoke("Shoot", 1);

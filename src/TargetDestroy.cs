@@ -6,10 +6,8 @@ public partial class TargetDestroy : MonoBehaviour
 {
     public virtual void Update()
     {
-        bool f;
-        f = true;
         // This fires only if it runs before HeliMissleShooting1 clears heliMove in the same frame.
-        if (HeliMovement.heliMove == f)
+        if (HeliMovement.heliMove)
             UnityEngine.Object.Destroy(this.gameObject);
     }
 }
