@@ -17,16 +17,12 @@ public partial class HeliMovement : MonoBehaviour
     {
         // Moves 3 units per frame along local -z, not scaled by deltaTime.
         this.transform.Translate(0, 0, -3);
-        float f;
-        UnityEngine.Vector3 v;
         // Once more than 5 units past the jeep in -z, jump 200 ahead and raise heliMove. E.g. jeep
         // z 50, heli z 44 goes to 244.
         if (!(this.transform.position.z >= this.enemyJeep.transform.position.z - 5))
         {
-            f = this.transform.position.z + 200;
-            v = this.transform.position;
-            float f2;
-            v.z = f2 = f;
+            UnityEngine.Vector3 v = this.transform.position;
+            v.z += 200;
             this.transform.position = v;
             HeliMovement.heliMove = true;
         }

@@ -26,17 +26,11 @@ public partial class Popup : MonoBehaviour
         if (!(UnityEngine.Time.time - this.BirthTime <= this.life))
             UnityEngine.Object.Destroy(this.gameObject);
         // Rises 0.5 and drifts 0.3 in z each frame, not scaled by time.
-        float f = this.transform.position.y + 0.5f;
         var v = this.transform.position;
-        float f2;
-        UnityEngine.Vector3 v2;
-        float f3;
-        v.y = f3 = f;
+        v.y += 0.5f;
         this.transform.position = v;
-        f2 = this.transform.position.z + 0.3f;
-        v2 = this.transform.position;
-        float f4;
-        v2.z = f4 = f2;
-        this.transform.position = v2;
+        v = this.transform.position;
+        v.z += 0.3f;
+        this.transform.position = v;
     }
 }

@@ -40,10 +40,8 @@ public partial class SmoothFollow : MonoBehaviour
         // instead of the target's y.
         this.transform.position = this.target.position;
         this.transform.position = this.transform.position - q * UnityEngine.Vector3.forward * this.distance;
-        float f5 = f4;
         var v = this.transform.position;
-        float f7;
-        v.y = f7 = f5;
+        v.y = f4;
         this.transform.position = v;
         // Aiming comes last, so it uses the final position.
         this.transform.LookAt(this.target);

@@ -24,17 +24,11 @@ public partial class followLevelCamera : MonoBehaviour
     {
         // Only x and z follow the target; y is left as is. velocity.x and velocity.y hold the
         // SmoothDamp state for x and z and must persist between frames.
-        float f = UnityEngine.Mathf.SmoothDamp(this.thisTransform.position.x, this.target.position.x, ref this.velocity.x, this.smoothTime);
         var v = this.thisTransform.position;
-        float f2;
-        UnityEngine.Vector3 v2;
-        float f3;
-        v.x = f3 = f;
+        v.x = UnityEngine.Mathf.SmoothDamp(v.x, this.target.position.x, ref this.velocity.x, this.smoothTime);
         this.thisTransform.position = v;
-        f2 = UnityEngine.Mathf.SmoothDamp(this.thisTransform.position.z, this.target.position.z, ref this.velocity.y, this.smoothTime);
-        v2 = this.thisTransform.position;
-        float f4;
-        v2.z = f4 = f2;
-        this.thisTransform.position = v2;
+        v = this.thisTransform.position;
+        v.z = UnityEngine.Mathf.SmoothDamp(v.z, this.target.position.z, ref this.velocity.y, this.smoothTime);
+        this.thisTransform.position = v;
     }
 }
