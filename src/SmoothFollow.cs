@@ -27,21 +27,21 @@ public partial class SmoothFollow : MonoBehaviour
         // Without a target the camera stays where it is.
         if (!((UnityEngine.Object)this.target))
             return;
-        float f = this.target.eulerAngles.y;
-        float f2 = this.target.position.y + this.height;
-        float f3 = this.transform.eulerAngles.y;
-        float f4 = this.transform.position.y;
+        float wantedYaw = this.target.eulerAngles.y;
+        float wantedHeight = this.target.position.y + this.height;
+        float currentYaw = this.transform.eulerAngles.y;
+        float currentHeight = this.transform.position.y;
         // Only yaw and height are damped. t is damping times deltaTime, so 3 × 0.02 closes 6% of
         // the yaw gap per frame.
-        f3 = UnityEngine.Mathf.LerpAngle(f3, f, this.rotationDamping * UnityEngine.Time.deltaTime);
-        f4 = UnityEngine.Mathf.Lerp(f4, f2, this.heightDamping * UnityEngine.Time.deltaTime);
-        UnityEngine.Quaternion q = UnityEngine.Quaternion.Euler(0, f3, 0);
+        currentYaw = UnityEngine.Mathf.LerpAngle(currentYaw, wantedYaw, this.rotationDamping * UnityEngine.Time.deltaTime);
+        currentHeight = UnityEngine.Mathf.Lerp(currentHeight, wantedHeight, this.heightDamping * UnityEngine.Time.deltaTime);
+        UnityEngine.Quaternion yawRotation = UnityEngine.Quaternion.Euler(0, currentYaw, 0);
         // Sits distance units behind the target along the damped yaw, then takes the damped height
         // instead of the target's y.
         this.transform.position = this.target.position;
-        this.transform.position = this.transform.position - q * UnityEngine.Vector3.forward * this.distance;
+        this.transform.position = this.transform.position - yawRotation * UnityEngine.Vector3.forward * this.distance;
         var v = this.transform.position;
-        v.y = f4;
+        v.y = currentHeight;
         this.transform.position = v;
         // Aiming comes last, so it uses the final position.
         this.transform.LookAt(this.target);
