@@ -17,7 +17,7 @@ public partial class Popup : MonoBehaviour
     {
         this.BirthTime = UnityEngine.Time.time;
         // Copies the mesh's text once at Start.
-        this.textmesh = ((UnityEngine.TextMesh)this.transform.GetComponent(typeof(UnityEngine.TextMesh))).text;
+        this.textmesh = this.transform.GetComponent<UnityEngine.TextMesh>().text;
     }
 
     public virtual void Update()

@@ -25,7 +25,7 @@ public partial class SmoothFollow : MonoBehaviour
     public virtual void LateUpdate()
     {
         // Without a target the camera stays where it is.
-        if (!((UnityEngine.Object)this.target))
+        if (!this.target)
             return;
         float wantedYaw = this.target.eulerAngles.y;
         float wantedHeight = this.target.position.y + this.height;
