@@ -5,8 +5,8 @@ using UnityEngine;
 public partial class Popup : MonoBehaviour
 {
     private float life;
-    private float BirthTime;
-    private string textmesh;
+    private float birthTime;
+    private string text;
 
     public Popup()
     {
@@ -15,15 +15,15 @@ public partial class Popup : MonoBehaviour
 
     public virtual void Start()
     {
-        this.BirthTime = UnityEngine.Time.time;
+        this.birthTime = UnityEngine.Time.time;
         // Copies the mesh's text once at Start.
-        this.textmesh = this.transform.GetComponent<UnityEngine.TextMesh>().text;
+        this.text = this.transform.GetComponent<UnityEngine.TextMesh>().text;
     }
 
     public virtual void Update()
     {
         // Destroyed once more than life (2 s) has passed since Start.
-        if (!(UnityEngine.Time.time - this.BirthTime <= this.life))
+        if (!(UnityEngine.Time.time - this.birthTime <= this.life))
             UnityEngine.Object.Destroy(this.gameObject);
         // Rises 0.5 and drifts 0.3 in z each frame, not scaled by time.
         var v = this.transform.position;
